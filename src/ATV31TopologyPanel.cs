@@ -7,20 +7,12 @@ using System.Windows.Forms;
 using System.Diagnostics;
 using GUIDeviceLibrary.TopologyPanel;
 using KernelInterfaces.Architecture;
-using KernelInterfaces.Architecture.Data;
 using ParametersManager.Common;
 using DD.SysDev.Architecture;
 using ParametersManager.Architecture;
 using ParametersManager.Valorizations.Attributes;
-using ParametersManager.Valorizations;
 using DD.FM.Architecture;
-using ParametersManager.Architecture.Collection;
-using ParametersManager.Valorizations.Collection;
 using ArchitectureLayer.Architecture;
-using KernelPortLayer.Architecture;
-using KernelPortLayer.Models;
-using ControlSettingsManager;
-using ATV31SharedMethodsLibrary;
 
 namespace ATV31TopologyPanel
 {

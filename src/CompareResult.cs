@@ -1,7 +1,6 @@
 namespace ATV31TopologyPanel
 {
 	using System.Collections.Generic;
-	using ArchitectureLayer;
 	using GUIDeviceLibrary.Compare;
 	using ParametersManager.Architecture;
 

@@ -33,7 +33,7 @@ namespace ATV31TopologyPanel
             base.BuildLayout(context);
         }
 
-        public static ModalResult ShowModal(IKernel kernel, object [] userData)
+        public static ModalResult ShowModal(IKernel kernel, params object[] userData)
         {
             // Stays mrNone when the brick is absent or the dialog returns no result.
             ModalResult res = ModalResult.mrNone;
