@@ -289,7 +289,7 @@ namespace ATV31TopologyPanel
 
 			//If selectedFirmware is All then accumulate all references from
 			// the reference list - Eliminate duplicate entries.
-			if (refInfoListAtv31 == null && refInfoListAtv312 == null)
+			if (selectedFirmware == DEFAULT_ALL || (refInfoListAtv31 == null && refInfoListAtv312 == null))
 			{
 				refInfoListAtv31 = new List<ReferenceInfo>();
 				refInfoListAtv312 = new List<ReferenceInfo>();
