@@ -1365,10 +1365,9 @@ namespace ATV31TopologyPanel
                     else
                     {
                         // Grouped entries hold several versions separated by "|". The selected
-                        // version matches when it occurs anywhere in the string, so it does not
-                        // have to be a whole part. A match ends the search either way, with a
-                        // rebuild only when the reference is absent.
-                        if (firmWareRefInfo.FirmWareVersion.Contains("|") && firmWareRefInfo.FirmWareVersion.Contains(selectedFirmWareVersion))
+                        // version matches when it is one of them. A match ends the search either
+                        // way, with a rebuild only when the reference is absent.
+                        if (firmWareRefInfo.FirmWareVersion.Contains("|") && Array.IndexOf(firmWareRefInfo.FirmWareVersion.Split('|'), selectedFirmWareVersion) >= 0)
                         {
                             if (firmWareRefInfo.ReferenceInfoCollection.Contains(obj))
                             {

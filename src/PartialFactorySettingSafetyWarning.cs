@@ -65,9 +65,9 @@ namespace ATV31TopologyPanel
         public override void SetUserData(params object[] userData)
         {
             base.SetUserData(userData);
-            IList<string> l = userData[0] as IList<string>;
+            IList<string> l = userData.Length != 0 ? userData[0] as IList<string> : null;
             // Only a one-item list replaces the label text; otherwise the resource text remains.
-            if (l.Count == 1)
+            if (l != null && l.Count == 1)
             {
                 confirmationLabel.Text = l[0];
             }

@@ -272,7 +272,7 @@ namespace ATV31TopologyPanel
 					}
 					break;
 				}
-				else if (firmWareRefInfo.FirmWareVersion.Contains("|") && firmWareRefInfo.FirmWareVersion.Contains(selectedFirmware))
+				else if (firmWareRefInfo.FirmWareVersion.Contains("|") && Array.IndexOf(firmWareRefInfo.FirmWareVersion.Split('|'), selectedFirmware) >= 0)
 				{
 					refInfoList = firmWareRefInfo.ReferenceInfoCollection;
 					if (firmWareRefInfo.Drive == "ATV31")

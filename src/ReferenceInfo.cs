@@ -41,7 +41,7 @@ namespace ATV31TopologyPanel
 			/*Category : Possible Null Reference return value
 				* Reason : refInfo object is checked for reference before using it.
 				*/
-			return refInfo != null && !string.IsNullOrEmpty(refInfo.Reference) && Reference.Equals(refInfo.Reference);
+			return refInfo != null && !string.IsNullOrEmpty(refInfo.Reference) && string.Equals(Reference, refInfo.Reference);
 		}
 	}
 }

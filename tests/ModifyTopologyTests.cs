@@ -52,14 +52,17 @@ namespace ATV31TopologyPanel.Tests
 		}
 
 		[Fact]
-		public void ShowModalAnswersNoneWithoutFunctionsManagerAndErrorWhenTheDialogFailsOrIsClosed()
+		public void ShowModalAnswersNoneWithoutFunctionsManagerAndErrorWhenTheDialogIsClosed()
 		{
 			List<string> message = new List<string> { "Partial factory settings" };
 			Assert.Equal(PartialFactorySettingSafetyWarning.ModalResult.mrNone, PartialFactorySettingSafetyWarning.ShowModal(new Kernel("OTHER", "."), message));
 			Kernel kernel = Program.CreateHost();
-			using (new DialogAnswer("btnOk"))
+			// Without a one-message list the dialog keeps its own text
+			using (DialogAnswer answer = new DialogAnswer("btnOk"))
 			{
-				Assert.Equal(PartialFactorySettingSafetyWarning.ModalResult.mrError, PartialFactorySettingSafetyWarning.ShowModal(kernel, "not a list"));
+				Assert.Equal(PartialFactorySettingSafetyWarning.ModalResult.mrOk, PartialFactorySettingSafetyWarning.ShowModal(kernel, "not a list"));
+				Assert.Equal(PartialFactorySettingSafetyWarning.ModalResult.mrOk, PartialFactorySettingSafetyWarning.ShowModal(kernel));
+				Assert.Equal(new[] { "Partial factory settings will be applied.", "Partial factory settings will be applied." }, answer.Messages);
 			}
 			using (DialogAnswer answer = new DialogAnswer(null))
 			{

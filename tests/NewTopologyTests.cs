@@ -62,6 +62,23 @@ namespace ATV31TopologyPanel.Tests
 				Assert.Equal(new[] { "All..", "V5.1IE54", "V5.1IE56", "V5.1IE57", "V5.2IE55" }, user.Items("cmbAtv312Version"));
 				Assert.Equal("230 V", user.Selected("cmbAtv312Voltage"));
 			}
+
+			// A catalogue where a version begins a version of an earlier grouped entry
+			FirmWareReferenceInfo grouped = new FirmWareReferenceInfo { Drive = "ATV312", FirmWareVersion = "V5.1IE54|V5.1IE56" };
+			grouped.ReferenceInfoCollection.Add(new ReferenceInfo { Reference = "T312-1", Voltage = "230 V", Power = "0.37 kW" });
+			FirmWareReferenceInfo prefix = new FirmWareReferenceInfo { Drive = "ATV312", FirmWareVersion = "V5.1IE5" };
+			prefix.ReferenceInfoCollection.Add(new ReferenceInfo { Reference = "T312-2", Voltage = "400 V", Power = "0.75 kW" });
+			FirmwareReferenceInfoCollection catalogue = new FirmwareReferenceInfoCollection { DefaultSelectedFirmWare = "All.." };
+			catalogue.FirmWareReferenceInfoCollObj.AddRange(new[] { grouped, prefix });
+			string dataFolder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+			Directory.CreateDirectory(Path.Combine(dataFolder, "data", "TopologyFiles"));
+			File.Move(ReferenceFilterUtilityTests.WriteCatalogue(catalogue), Path.Combine(dataFolder, "data", "TopologyFiles", "ReferenceFilterConfiguration"));
+			using (User user = new User(new ArchitectureLayer.Architecture.Kernel("ATV31", dataFolder)))
+			{
+				user.Pick("cmbAtv312Reference", "T312-2");
+				user.Pick("cmbAtv312Version", "V5.1IE5");
+				Assert.Equal("T312-2", user.Selected("cmbAtv312Reference"));
+			}
 		}
 
 		[Fact]

@@ -14,7 +14,7 @@ namespace ATV31TopologyPanel.Tests
 
 	public class ReferenceFilterUtilityTests
 	{
-		private static string WriteCatalogue(object graph)
+		internal static string WriteCatalogue(object graph)
 		{
 			string path = Path.GetTempFileName();
 			using (FileStream stream = File.Create(path))
@@ -107,6 +107,13 @@ namespace ATV31TopologyPanel.Tests
 
 			utility.PopulateReferenceDependancies("V5.1IE56", ref atv31, ref atv312, ref power31, ref power312, ref voltage31, ref voltage312);
 			Assert.Equal(new[] { "All..", "T312-1", "T312-2" }, Names(atv312));
+
+			// A version that begins one of a grouped entry's versions is not that entry's
+			FirmWareReferenceInfo prefix = new FirmWareReferenceInfo { Drive = "ATV312", FirmWareVersion = "V5.1IE5" };
+			prefix.ReferenceInfoCollection.Add(Reference("T312-3", "400 V", "1.5 kW"));
+			utility.FirmWareReferenceInfoMapping.FirmWareReferenceInfoCollObj.Add(prefix);
+			utility.PopulateReferenceDependancies("V5.1IE5", ref atv31, ref atv312, ref power31, ref power312, ref voltage31, ref voltage312);
+			Assert.Equal(new[] { "All..", "T312-3" }, Names(atv312));
 		}
 
 		[Fact]
@@ -149,6 +156,7 @@ namespace ATV31TopologyPanel.Tests
 			Assert.True(Reference("T312-1", "230 V", "0.37 kW").Equals(Reference("T312-1", "400 V", "1.5 kW")));
 			Assert.False(Reference("T312-1", "230 V", "0.37 kW").Equals(Reference("T312-2", "230 V", "0.37 kW")));
 			Assert.False(Reference("T312-1", "", "").Equals(Reference(null, "", "")));
+			Assert.False(Reference(null, "", "").Equals(Reference("T312-1", "", "")));
 			Assert.False(Reference("T312-1", "", "").Equals("T312-1"));
 		}
 	}
