@@ -274,12 +274,12 @@ namespace ATV31TopologyPanel
                     // Items are matched on the Reference string, not by instance. The
                     // ReferenceInfo found is the combo's own instance, which
                     // CheckForPartialFactorySetting later compares by identity.
-                    foreach (object objtmp in cmbAtv31Reference.Items)
+                    foreach (object item in cmbAtv31Reference.Items)
                     {
-                        ReferenceInfo tmp = objtmp as ReferenceInfo;
-                        if (tmp.Reference == modelReference.AsString())
+                        ReferenceInfo itemReference = item as ReferenceInfo;
+                        if (itemReference.Reference == modelReference.AsString())
                         {
-                            refInfo = tmp;
+                            refInfo = itemReference;
                             break;
                         }
                     }
@@ -290,12 +290,12 @@ namespace ATV31TopologyPanel
                 }
                 else if (rdbAtv312.Checked)
                 {
-                    foreach (object objtmp in cmbAtv312Reference.Items)
+                    foreach (object item in cmbAtv312Reference.Items)
                     {
-                        ReferenceInfo tmp = objtmp as ReferenceInfo;
-                        if (tmp.Reference == modelReference.AsString())
+                        ReferenceInfo itemReference = item as ReferenceInfo;
+                        if (itemReference.Reference == modelReference.AsString())
                         {
-                            refInfo = tmp;
+                            refInfo = itemReference;
                             break;
                         }
                     }
@@ -352,10 +352,10 @@ namespace ATV31TopologyPanel
             {
                 if (cmbAtv312Reference.SelectedItem != null)
                 {
-                    ReferenceInfo obj = cmbAtv312Reference.SelectedItem as ReferenceInfo;
-                    if (obj != null)
+                    ReferenceInfo selectedReference = cmbAtv312Reference.SelectedItem as ReferenceInfo;
+                    if (selectedReference != null)
                     {
-                        currentReferenceValue = obj;
+                        currentReferenceValue = selectedReference;
                     }
                 }
                 if (cmbAtv312Voltage.SelectedItem != null)
@@ -375,10 +375,10 @@ namespace ATV31TopologyPanel
             {
                 if (cmbAtv31Reference.SelectedItem != null)
                 {
-                    ReferenceInfo obj1 = cmbAtv31Reference.SelectedItem as ReferenceInfo;
-                    if (obj1 != null)
+                    ReferenceInfo selectedReference = cmbAtv31Reference.SelectedItem as ReferenceInfo;
+                    if (selectedReference != null)
                     {
-                        currentReferenceValue = obj1;
+                        currentReferenceValue = selectedReference;
                     }
                 }
                 if (cmbAtv31Voltage.SelectedItem != null)
@@ -1136,14 +1136,14 @@ namespace ATV31TopologyPanel
             // copied into the plain DriveAtv312_Reference attribute in the System_Temp branch.
             if (cmbAtv312Version.SelectedItem != null && cmbAtv312Version.SelectedItem.ToString() == "V5.2IE55")
             {
-                 IParametersManagerPort THE_REF = ((SystemDeviceBrick)systemDevice).parametersManager;
-                 THE_REF.GetAttribute("MDL#Topology|CFG#System_Temp|CFG#DriveAtv312_Temp|PRM#DriveAtv312_Identification|ATB#DriveAtv312_Reference").ChangeFrom(this, THE_REF.GetAttribute("MDL#Topology|CFG#System_Temp|CFG#DriveAtv312_Temp|PRM#DriveAtv312_Identification|ATB#DriveAtv312_Reference_52IE55").AsString());
+                 IParametersManagerPort parametersManagerPort = ((SystemDeviceBrick)systemDevice).parametersManager;
+                 parametersManagerPort.GetAttribute("MDL#Topology|CFG#System_Temp|CFG#DriveAtv312_Temp|PRM#DriveAtv312_Identification|ATB#DriveAtv312_Reference").ChangeFrom(this, parametersManagerPort.GetAttribute("MDL#Topology|CFG#System_Temp|CFG#DriveAtv312_Temp|PRM#DriveAtv312_Identification|ATB#DriveAtv312_Reference_52IE55").AsString());
             }
 
             if (cmbAtv312Version.SelectedItem != null && (cmbAtv312Version.SelectedItem.ToString() == "V5.1IE56" || cmbAtv312Version.SelectedItem.ToString() == "V5.1IE54" || cmbAtv312Version.SelectedItem.ToString() == "V5.1IE57"))
             {
-                 IParametersManagerPort THE_REF = ((SystemDeviceBrick)systemDevice).parametersManager;
-                 THE_REF.GetAttribute("MDL#Topology|CFG#System_Temp|CFG#DriveAtv312_Temp|PRM#DriveAtv312_Identification|ATB#DriveAtv312_Reference").ChangeFrom(this, THE_REF.GetAttribute("MDL#Topology|CFG#System_Temp|CFG#DriveAtv312_Temp|PRM#DriveAtv312_Identification|ATB#DriveAtv312_Reference_51IE54").AsString());
+                 IParametersManagerPort parametersManagerPort = ((SystemDeviceBrick)systemDevice).parametersManager;
+                 parametersManagerPort.GetAttribute("MDL#Topology|CFG#System_Temp|CFG#DriveAtv312_Temp|PRM#DriveAtv312_Identification|ATB#DriveAtv312_Reference").ChangeFrom(this, parametersManagerPort.GetAttribute("MDL#Topology|CFG#System_Temp|CFG#DriveAtv312_Temp|PRM#DriveAtv312_Identification|ATB#DriveAtv312_Reference_51IE54").AsString());
             }
             
             // An ATV31 topology has no option board, so the ATV312 option board is reset to
@@ -1321,25 +1321,25 @@ namespace ATV31TopologyPanel
                 ReInitializeComboBoxs();
                 return;
             }
-            ReferenceInfo obj = null;
+            ReferenceInfo selectedReference = null;
             if (rdbAtv31.Checked)
             {
                 if (cmbAtv31Reference.SelectedItem != null)
                 {
-                    obj = cmbAtv31Reference.SelectedItem as ReferenceInfo;
+                    selectedReference = cmbAtv31Reference.SelectedItem as ReferenceInfo;
                 }
             }
             else if (rdbAtv312.Checked)
             {
                 if (cmbAtv312Reference.SelectedItem != null)
                 {
-                    obj = cmbAtv312Reference.SelectedItem as ReferenceInfo;
+                    selectedReference = cmbAtv312Reference.SelectedItem as ReferenceInfo;
                 }
             }
-            if (obj != null)
+            if (selectedReference != null)
             {
                 // With no reference chosen yet, the lists are simply rebuilt for the new firmware.
-                if (obj.Reference == DEFAULT_ALL)
+                if (selectedReference.Reference == DEFAULT_ALL)
                 {
                     PopulateReferenceDependancies(selectedFirmWareVersion);
                     return;
@@ -1352,7 +1352,7 @@ namespace ATV31TopologyPanel
                     // nothing changes.
                     if (firmWareRefInfo.FirmWareVersion == selectedFirmWareVersion)
                     {
-                        if (firmWareRefInfo.ReferenceInfoCollection.Contains(obj))
+                        if (firmWareRefInfo.ReferenceInfoCollection.Contains(selectedReference))
                         {
                             continue;
                         }
@@ -1369,7 +1369,7 @@ namespace ATV31TopologyPanel
                         // way, with a rebuild only when the reference is absent.
                         if (firmWareRefInfo.FirmWareVersion.Contains("|") && Array.IndexOf(firmWareRefInfo.FirmWareVersion.Split('|'), selectedFirmWareVersion) >= 0)
                         {
-                            if (firmWareRefInfo.ReferenceInfoCollection.Contains(obj))
+                            if (firmWareRefInfo.ReferenceInfoCollection.Contains(selectedReference))
                             {
                                 break;
                             }
@@ -1478,18 +1478,18 @@ namespace ATV31TopologyPanel
         /// <param name="e">EventArgs</param>
         private void Reference_Filter(object sender, EventArgs e)
         {
-            ComboBox obj = sender as ComboBox;
+            ComboBox comboBox = sender as ComboBox;
             // Hooked to SelectionChangeCommitted, or DropDownClosed for the option board.
             // SelectionChangeCommitted fires only on user action, so the selections set in the
             // filter methods below do not re-enter here.
             bool comboSelection = false;
             //this method will be call only if user change the combobox value manually
-            if (currentTopologyMode == TopologyControl.TopologyEditionMode.TopologyModification && isPartialFactoryMsgShown == false && obj !=null)
+            if (currentTopologyMode == TopologyControl.TopologyEditionMode.TopologyModification && isPartialFactoryMsgShown == false && comboBox !=null)
             {
                 // In modification, filtering runs only when the warning was declined now or
                 // earlier. A Yes answer, or a selection that counts as unchanged, skips filtering
                 // and the icon refresh.
-                CheckForPartialFactorySetting(obj);
+                CheckForPartialFactorySetting(comboBox);
                 if (isPartialFactoryMsgShown == false)
                 {
                     comboSelection = true;
@@ -1501,25 +1501,25 @@ namespace ATV31TopologyPanel
 
                 // A version change can rebuild every list. The reference, voltage and power
                 // handling below then works on the lists as they are after that rebuild.
-                if ((obj != null) && (obj.Name == "cmbAtv312Version" || obj.Name == "cmbAtv31Version"))
+                if ((comboBox != null) && (comboBox.Name == "cmbAtv312Version" || comboBox.Name == "cmbAtv31Version"))
                 {
-                    if (obj.SelectedItem != null)
+                    if (comboBox.SelectedItem != null)
                     {
-                        //obj items are the child class object.
-                        SetFilterForFirmwareVersion(obj.SelectedItem.ToString());
+                        //comboBox items are the child class object.
+                        SetFilterForFirmwareVersion(comboBox.SelectedItem.ToString());
                     }
                 }
-                if ((obj != null) && obj.Name == "cmbAtv312Reference")
+                if ((comboBox != null) && comboBox.Name == "cmbAtv312Reference")
                 {
-                    ReferenceInfo refValue = obj.SelectedItem as ReferenceInfo;
+                    ReferenceInfo refValue = comboBox.SelectedItem as ReferenceInfo;
                     if (refValue != null)
                     {
                         ApplyFilterForReference(refValue, true);
                     }
                 }
-                else if ((obj != null) && obj.Name == "cmbAtv31Reference")
+                else if ((comboBox != null) && comboBox.Name == "cmbAtv31Reference")
                 {
-                    ReferenceInfo refValue = obj.SelectedItem as ReferenceInfo;
+                    ReferenceInfo refValue = comboBox.SelectedItem as ReferenceInfo;
                     if (refValue != null)
                     {
                         ApplyFilterForReference(refValue, false);
@@ -1530,12 +1530,12 @@ namespace ATV31TopologyPanel
 
                 #region Voltage and Power Filter
 
-                if ((obj != null) && obj.Name == "cmbAtv312Voltage")
+                if ((comboBox != null) && comboBox.Name == "cmbAtv312Voltage")
                 {
-                    if (obj.SelectedItem != null)
+                    if (comboBox.SelectedItem != null)
                     {
 
-                        String voltage = obj.SelectedItem.ToString();
+                        String voltage = comboBox.SelectedItem.ToString();
                         if (voltage != DEFAULT_ALL)
                         {
                             SetFilterForVoltage(voltage);
@@ -1547,12 +1547,12 @@ namespace ATV31TopologyPanel
 
                     }
                 }
-                else if ((obj != null) && obj.Name == "cmbAtv312Power")
+                else if ((comboBox != null) && comboBox.Name == "cmbAtv312Power")
                 {
-                    if (obj.SelectedItem != null)
+                    if (comboBox.SelectedItem != null)
                     {
 
-                        String power = obj.SelectedItem.ToString();
+                        String power = comboBox.SelectedItem.ToString();
                         if (power != DEFAULT_ALL)
                         {
                             SetFilterForPower(power);
@@ -1563,12 +1563,12 @@ namespace ATV31TopologyPanel
                         }
                     }
                 }
-                else if ((obj != null) && obj.Name == "cmbAtv31Voltage")
+                else if ((comboBox != null) && comboBox.Name == "cmbAtv31Voltage")
                 {
-                    if (obj.SelectedItem != null)
+                    if (comboBox.SelectedItem != null)
                     {
 
-                        String voltage = obj.SelectedItem.ToString();
+                        String voltage = comboBox.SelectedItem.ToString();
                         if (voltage != DEFAULT_ALL)
                         {
                             SetFilterForVoltage(voltage);
@@ -1580,12 +1580,12 @@ namespace ATV31TopologyPanel
 
                     }
                 }
-                else if ((obj != null) && obj.Name == "cmbAtv31Power")
+                else if ((comboBox != null) && comboBox.Name == "cmbAtv31Power")
                 {
-                    if (obj.SelectedItem != null)
+                    if (comboBox.SelectedItem != null)
                     {
 
-                        String power = obj.SelectedItem.ToString();
+                        String power = comboBox.SelectedItem.ToString();
                         if (power != DEFAULT_ALL)
                         {
                             SetFilterForPower(power);

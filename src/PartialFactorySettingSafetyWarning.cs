@@ -42,12 +42,12 @@ namespace ATV31TopologyPanel
                 FunctionsManagerBrick lFunctionsManger = kernel.ElementsProvider.GetElement<FunctionsManagerBrick>(cFunctionManagerBrickPath);
                 if (lFunctionsManger != null)
                 {
-                    object[] mm = lFunctionsManger.DisplayComplexDialogBox("PartialFactorySettingSafetyWarning", userData);
-                    if (mm != null && mm.Length != 0)
+                    object[] results = lFunctionsManger.DisplayComplexDialogBox("PartialFactorySettingSafetyWarning", userData);
+                    if (results != null && results.Length != 0)
                     {
                         // Buttons store a boxed int; unboxing it to this int-based enum is
                         // allowed.
-                        res = (ModalResult)mm[0];
+                        res = (ModalResult)results[0];
                     }
                 }
             }
