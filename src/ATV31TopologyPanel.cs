@@ -11,7 +11,6 @@ using ParametersManager.Common;
 using DD.SysDev.Architecture;
 using ParametersManager.Architecture;
 using ParametersManager.Valorizations.Attributes;
-using DD.FM.Architecture;
 using ArchitectureLayer.Architecture;
 
 namespace ATV31TopologyPanel
@@ -473,7 +472,7 @@ namespace ATV31TopologyPanel
                     // Versions are filled first, then the other lists are built for the file's
                     // default firmware. This happens even when that firmware is not in a version
                     // combo and index 0 was picked instead.
-                    this.PopulateReferenceDependancies(referenceFilterUtility.FirmWareReferenceInfoMapping.DefaultSelectedFirmWare);;
+                    this.PopulateReferenceDependancies(referenceFilterUtility.FirmWareReferenceInfoMapping.DefaultSelectedFirmWare);
 
                 }
 
@@ -865,7 +864,7 @@ namespace ATV31TopologyPanel
         {           
                 // ATV31 is chosen when the current ATV31 DeviceModuleToLoad holds anything other
                 // than the literal "{}". Any other case falls back to ATV312.
-                if (((SystemDeviceBrick)kernel.ElementsProvider.GetElement<SystemDeviceBrick>(kernel.DomainId + "#SystemDeviceModule#SystemDeviceModule.DD.SystemDevice")).ParametersManager.GetAttribute(ATV31_DEVICE_MODULE_TO_LOAD).AsString() != "{}")
+                if (kernel.ElementsProvider.GetElement<SystemDeviceBrick>(kernel.DomainId + "#SystemDeviceModule#SystemDeviceModule.DD.SystemDevice").ParametersManager.GetAttribute(ATV31_DEVICE_MODULE_TO_LOAD).AsString() != "{}")
                     return DRIVE_ATV31;
                 else 
                     return DRIVE_ATV312;
@@ -1069,7 +1068,7 @@ namespace ATV31TopologyPanel
                 // The model is taken from the ATV31 reference text. An empty value or "empty" in
                 // any case selects ATV312, and any other value selects ATV31. The drive and
                 // firmware choice are then locked again.
-                if (((ComboBox)cmbAtv31Reference).Text.ToLower() == INVARIANT_EMPTY_ITEM || ((ComboBox)cmbAtv31Reference).Text == string.Empty)
+                if (cmbAtv31Reference.Text.ToLower() == INVARIANT_EMPTY_ITEM || cmbAtv31Reference.Text == string.Empty)
                 {
                     rdbAtv312.Checked = true;
 
@@ -1241,7 +1240,6 @@ namespace ATV31TopologyPanel
             {
                 if (isPartialFactoryMsgShown == false)
                 {
-                    DD.FM.Architecture.FunctionsManagerBrick peFmBr = kernel.ElementsProvider.GetElement<FunctionsManagerBrick>(cFunctionManagerBrickPath);
                     IList<string> arguments = new List<string>();
                     string strMessage = Properties.Resources.PARTIAL_FACTORY_SETTINGS + "\r\n\r\n" +
                              Properties.Resources.PARTIAL_FACTORY_SETTINGS_QES;
@@ -2122,19 +2120,19 @@ namespace ATV31TopologyPanel
             resources.ApplyResources(psButtonHelp, "psButtonHelp");
             psButtonHelp.PSBitmap.AttributeName = "";
             psButtonHelp.PSBitmap.AttributeType = "";
-            psButtonHelp.PSBitmap.Operation = default(GUILibraryInterfaces.Common.PropertyModel.OperationValue);
+            psButtonHelp.PSBitmap.Operation = GUILibraryInterfaces.Common.PropertyModel.OperationValue.None;
             psButtonHelp.PSEnabled.AttributeName = "";
             psButtonHelp.PSEnabled.AttributeType = "";
-            psButtonHelp.PSEnabled.Operation = default(GUILibraryInterfaces.Common.PropertyModel.OperationValue);
+            psButtonHelp.PSEnabled.Operation = GUILibraryInterfaces.Common.PropertyModel.OperationValue.None;
             psButtonHelp.PSLabel.AttributeName = "";
             psButtonHelp.PSLabel.AttributeType = "";
-            psButtonHelp.PSLabel.Operation = default(GUILibraryInterfaces.Common.PropertyModel.OperationValue);
+            psButtonHelp.PSLabel.Operation = GUILibraryInterfaces.Common.PropertyModel.OperationValue.None;
             psButtonHelp.PSToolTip.AttributeName = "";
             psButtonHelp.PSToolTip.AttributeType = "";
-            psButtonHelp.PSToolTip.Operation = default(GUILibraryInterfaces.Common.PropertyModel.OperationValue);
+            psButtonHelp.PSToolTip.Operation = GUILibraryInterfaces.Common.PropertyModel.OperationValue.None;
             psButtonHelp.PSVisible.AttributeName = "";
             psButtonHelp.PSVisible.AttributeType = "";
-            psButtonHelp.PSVisible.Operation = default(GUILibraryInterfaces.Common.PropertyModel.OperationValue);
+            psButtonHelp.PSVisible.Operation = GUILibraryInterfaces.Common.PropertyModel.OperationValue.None;
             psButtonHelp.Click += new EventHandler(psButtonHelp_Click);
             // 
             // psButtonCancel
@@ -2144,19 +2142,19 @@ namespace ATV31TopologyPanel
             resources.ApplyResources(psButtonCancel, "psButtonCancel");
             psButtonCancel.PSBitmap.AttributeName = "";
             psButtonCancel.PSBitmap.AttributeType = "";
-            psButtonCancel.PSBitmap.Operation = default(GUILibraryInterfaces.Common.PropertyModel.OperationValue);
+            psButtonCancel.PSBitmap.Operation = GUILibraryInterfaces.Common.PropertyModel.OperationValue.None;
             psButtonCancel.PSEnabled.AttributeName = "";
             psButtonCancel.PSEnabled.AttributeType = "";
-            psButtonCancel.PSEnabled.Operation = default(GUILibraryInterfaces.Common.PropertyModel.OperationValue);
+            psButtonCancel.PSEnabled.Operation = GUILibraryInterfaces.Common.PropertyModel.OperationValue.None;
             psButtonCancel.PSLabel.AttributeName = "";
             psButtonCancel.PSLabel.AttributeType = "";
-            psButtonCancel.PSLabel.Operation = default(GUILibraryInterfaces.Common.PropertyModel.OperationValue);
+            psButtonCancel.PSLabel.Operation = GUILibraryInterfaces.Common.PropertyModel.OperationValue.None;
             psButtonCancel.PSToolTip.AttributeName = "";
             psButtonCancel.PSToolTip.AttributeType = "";
-            psButtonCancel.PSToolTip.Operation = default(GUILibraryInterfaces.Common.PropertyModel.OperationValue);
+            psButtonCancel.PSToolTip.Operation = GUILibraryInterfaces.Common.PropertyModel.OperationValue.None;
             psButtonCancel.PSVisible.AttributeName = "";
             psButtonCancel.PSVisible.AttributeType = "";
-            psButtonCancel.PSVisible.Operation = default(GUILibraryInterfaces.Common.PropertyModel.OperationValue);
+            psButtonCancel.PSVisible.Operation = GUILibraryInterfaces.Common.PropertyModel.OperationValue.None;
             // 
             // psButtonOK
             // 
@@ -2165,19 +2163,19 @@ namespace ATV31TopologyPanel
             resources.ApplyResources(psButtonOK, "psButtonOK");
             psButtonOK.PSBitmap.AttributeName = "";
             psButtonOK.PSBitmap.AttributeType = "";
-            psButtonOK.PSBitmap.Operation = default(GUILibraryInterfaces.Common.PropertyModel.OperationValue);
+            psButtonOK.PSBitmap.Operation = GUILibraryInterfaces.Common.PropertyModel.OperationValue.None;
             psButtonOK.PSEnabled.AttributeName = "";
             psButtonOK.PSEnabled.AttributeType = "";
-            psButtonOK.PSEnabled.Operation = default(GUILibraryInterfaces.Common.PropertyModel.OperationValue);
+            psButtonOK.PSEnabled.Operation = GUILibraryInterfaces.Common.PropertyModel.OperationValue.None;
             psButtonOK.PSLabel.AttributeName = "";
             psButtonOK.PSLabel.AttributeType = "";
-            psButtonOK.PSLabel.Operation = default(GUILibraryInterfaces.Common.PropertyModel.OperationValue);
+            psButtonOK.PSLabel.Operation = GUILibraryInterfaces.Common.PropertyModel.OperationValue.None;
             psButtonOK.PSToolTip.AttributeName = "";
             psButtonOK.PSToolTip.AttributeType = "";
-            psButtonOK.PSToolTip.Operation = default(GUILibraryInterfaces.Common.PropertyModel.OperationValue);
+            psButtonOK.PSToolTip.Operation = GUILibraryInterfaces.Common.PropertyModel.OperationValue.None;
             psButtonOK.PSVisible.AttributeName = "";
             psButtonOK.PSVisible.AttributeType = "";
-            psButtonOK.PSVisible.Operation = default(GUILibraryInterfaces.Common.PropertyModel.OperationValue);
+            psButtonOK.PSVisible.Operation = GUILibraryInterfaces.Common.PropertyModel.OperationValue.None;
             // 
             // grbDriveAtv31
             // 
@@ -2467,13 +2465,13 @@ namespace ATV31TopologyPanel
             Name = "ATV31TopologyPanel";
             PSBackColor.AttributeName = "";
             PSBackColor.AttributeType = "";
-            PSBackColor.Operation = default(GUILibraryInterfaces.Common.PropertyModel.OperationValue);
+            PSBackColor.Operation = GUILibraryInterfaces.Common.PropertyModel.OperationValue.None;
             PSVisible.AttributeName = "";
             PSVisible.AttributeType = "";
-            PSVisible.Operation = default(GUILibraryInterfaces.Common.PropertyModel.OperationValue);
+            PSVisible.Operation = GUILibraryInterfaces.Common.PropertyModel.OperationValue.None;
             PSWidgetIdentifer.AttributeName = "";
             PSWidgetIdentifer.AttributeType = "";
-            PSWidgetIdentifer.Operation = default(GUILibraryInterfaces.Common.PropertyModel.OperationValue);
+            PSWidgetIdentifer.Operation = GUILibraryInterfaces.Common.PropertyModel.OperationValue.None;
             Controls.SetChildIndex(grbDriveAtv31, 0);
             Controls.SetChildIndex(grbDriveAtv312, 0);
             Controls.SetChildIndex(grbChooseDrive, 0);
