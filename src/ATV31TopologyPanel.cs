@@ -46,7 +46,7 @@ namespace ATV31TopologyPanel
         private const string REFERENCE_ITEMS_PATH = TOPOLOGY_PROVIDER_PATH + "MDL#Topology|CFG#{0}_Temp|PRM#{0}_Identification|ATB#{0}_Reference|PPT#SupportedValues";
         private const string REFERENCE_SELECTED_ITEM_PATH = TOPOLOGY_PROVIDER_PATH + "MDL#Topology|CFG#{0}_Temp|PRM#{0}_Identification|ATB#{0}_Reference";
 
-        private const string REFERENCE_ITEMS_PATH_1 = TOPOLOGY_PROVIDER_PATH + "MDL#Topology|CFG#{0}_Temp|PRM#{0}_Identification|ATB#{0}_Reference_52IE55|PPT#SupportedValues";
+        private const string REFERENCE_ITEMS_PATH_52IE55 = TOPOLOGY_PROVIDER_PATH + "MDL#Topology|CFG#{0}_Temp|PRM#{0}_Identification|ATB#{0}_Reference_52IE55|PPT#SupportedValues";
         /// <summary>
         /// Reference attribute used when the ATV312 firmware is "V5.2IE55". The "V5.1IE54",
         /// "V5.1IE56" and "V5.1IE57" versions use the _51IE54 attribute below, and every other
@@ -54,7 +54,7 @@ namespace ATV31TopologyPanel
         /// InitializeModifyTopology, SetUserSelectedValueToModel and ClickingButtonOK, so all four
         /// must change together.
         /// </summary>
-        private const string REFERENCE_SELECTED_ITEM_PATH_1 = TOPOLOGY_PROVIDER_PATH + "MDL#Topology|CFG#{0}_Temp|PRM#{0}_Identification|ATB#{0}_Reference_52IE55";
+        private const string REFERENCE_SELECTED_ITEM_PATH_52IE55 = TOPOLOGY_PROVIDER_PATH + "MDL#Topology|CFG#{0}_Temp|PRM#{0}_Identification|ATB#{0}_Reference_52IE55";
 
         private const string REFERENCE_ITEMS_PATH_51IE54 = TOPOLOGY_PROVIDER_PATH + "MDL#Topology|CFG#{0}_Temp|PRM#{0}_Identification|ATB#{0}_Reference_51IE54|PPT#SupportedValues";
         private const string REFERENCE_SELECTED_ITEM_PATH_51IE54 = TOPOLOGY_PROVIDER_PATH + "MDL#Topology|CFG#{0}_Temp|PRM#{0}_Identification|ATB#{0}_Reference_51IE54";
@@ -237,7 +237,7 @@ namespace ATV31TopologyPanel
                     // ATV312.
                     if (firmWareValue == "V5.2IE55")
                     {
-                        modelReference = ElementPath.GetAttribute(String.Format(REFERENCE_SELECTED_ITEM_PATH_1, DRIVE_ATV312), kernel);
+                        modelReference = ElementPath.GetAttribute(String.Format(REFERENCE_SELECTED_ITEM_PATH_52IE55, DRIVE_ATV312), kernel);
                     }
                     else if (firmWareValue == "V5.1IE54" || firmWareValue == "V5.1IE56" || firmWareValue == "V5.1IE57")
                     {
@@ -755,7 +755,7 @@ namespace ATV31TopologyPanel
                             // version from the attribute just written, not from the combo.
                             if (attributeFirmware.AsString() == "V5.2IE55")
                             {
-                                attribute = ElementPath.GetAttribute(String.Format(REFERENCE_SELECTED_ITEM_PATH_1, DRIVE_ATV312), kernel);
+                                attribute = ElementPath.GetAttribute(String.Format(REFERENCE_SELECTED_ITEM_PATH_52IE55, DRIVE_ATV312), kernel);
                                 if (attribute != null)
                                 {
                                     attribute.ChangeFrom(this, refInfo.Reference);
